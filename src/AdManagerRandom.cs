@@ -1,0 +1,75 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Shows an ad and, when it closes, loads a random level by build index.
+/// </summary>
+public class AdManagerRandom : MonoBehaviour {
+
+	[SerializeField]
+	string gameID = "YOUR_UNITY_ADS_GAME_ID";
+
+    int random2;
+
+	private void Awake()
+	{
+		Advertisement.Initialize (gameID, true);
+	}
+
+	/// <summary>
+	/// An empty zone becomes null, so the default placement is used. Nothing happens when no ad is
+	/// ready.
+	/// </summary>
+	public void ShowAd (string zone = "")
+	{
+		if (string.Equals (zone, ""))
+			zone = null;
+
+		ShowOptions options = new ShowOptions ();
+		options.resultCallback = AdCallbackhandler;
+
+		if (Advertisement.isReady (zone)) 
+		{
+			Advertisement.Show (zone, options);
+		}
+	}
+
+	void AdCallbackhandler (ShowResult result)
+	{
+		switch (result) 
+		{
+		case ShowResult.Finished:
+			
+                // The maximum is excluded, so build indices 7 to 35 can be drawn.
+                random2 = UnityEngine.Random.Range(7, 36);                
+                UnityEngine.Application.LoadLevel(random2);            
+            break;
+		case ShowResult.Skipped:
+			UnityEngine.Application.LoadLevel(random2);
+			break;
+		case ShowResult.Failed:
+                UnityEngine.Application.LoadLevel(random2);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Holds time at zero until the ad stops showing.
+	/// </summary>
+	IEnumerator WaitForAd()
+	{
+		float currentTimeScale = Time.timeScale;
+		Time.timeScale = 0;
+
+		yield return null;
+
+		while (Advertisement.isShowing)
+			yield return null;
+
+		Time.timeScale = currentTimeScale;
+	}
+
+}
