@@ -235,7 +235,7 @@ public static class Game
         smoke = Prefab(Make("Smoke"));
         smoke.AddComponent<ParticleSystem>();
         Prefab(MakeBall(), "Ball");
-        Pickup("Widder");
+        Pickup<Widder>("Widder");
         Pickup<Star>("Star");
         Pickup<ExtraBall>("ExtraBall");
         Pickup<Pepper>("Pepper");

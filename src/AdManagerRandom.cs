@@ -39,12 +39,12 @@ public class AdManagerRandom : MonoBehaviour {
 
 	void AdCallbackhandler (ShowResult result)
 	{
+		// The maximum is excluded, so every result loads a build index from 7 to 35.
+		random2 = UnityEngine.Random.Range(7, 36);
 		switch (result) 
 		{
 		case ShowResult.Finished:
 			
-                // The maximum is excluded, so build indices 7 to 35 can be drawn.
-                random2 = UnityEngine.Random.Range(7, 36);                
                 UnityEngine.Application.LoadLevel(random2);            
             break;
 		case ShowResult.Skipped:

@@ -25,6 +25,7 @@ public class Level_Manager : MonoBehaviour {
     public void BackgroundSound()
     {
         bckSnd = !bckSnd;
+        DontDestoryOnLoad.dontDestory.GetComponent<AudioSource>().mute = bckSnd;
     }
 
     public void LoadLevel(string name)

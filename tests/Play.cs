@@ -46,4 +46,12 @@ static class Play
     }
 
     public static GameObject Find(string name) => Game.Find(name);
+
+    /// <summary>The pickup loaded from Resources under this key falls onto the paddle.</summary>
+    public static GameObject Catch(string key)
+    {
+        var pickup = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(key), Find("Paddle").transform.position, Quaternion.identity);
+        Do("frames 1", "touch " + pickup.name + " Paddle");
+        return pickup;
+    }
 }
