@@ -1,9 +1,14 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>One test a job of ../shared/JOBS.md, through the scenes that example/ builds.</summary>
 public class JobTests
 {
+    static readonly string[] pickups = { "Widder", "Star", "ExtraBall", "Pepper", "Narrow", "Fog", "ExtraLife", "Sun", "0 hitExtraLine", "1 hitExtraLine", "2 hitExtraLine" };
+
     [Fact]
     public void J1_BallRidesThePaddleUntilAClickLaunchesItStraightUp()
     {
@@ -16,7 +21,137 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_NarrowStopsAtWidth012AndWidderAt020()
+    public void J2_PaddleFollowsThePointerWithinTheWalls()
+    {
+        Play.Level("mouse 1200");
+        Transform paddle = Play.Find("Paddle").transform;
+        Assert.Equal(12f, paddle.position.x);
+        Play.Do("mouse 1600");
+        Assert.Equal(13.9f, paddle.position.x);
+        Play.Do("mouse 0");
+        Assert.Equal(2.2f, paddle.position.x);
+    }
+
+    [Fact]
+    public void J3_WallsTurnTheLaunchedBallAndThePaddlePlaysItsSound()
+    {
+        Play.Level("click", "touch Ball WallTopLeft");
+        Rigidbody2D body = Play.Find("Ball").GetComponent<Rigidbody2D>();
+        Assert.Equal(new Vector3(0.2f, 4.91f, 0f), (Vector3)body.velocity);
+        Play.Do("touch Ball WallRight");
+        Assert.Equal(new Vector3(0f, 4.82f, 0f), (Vector3)body.velocity);
+        Play.Do("touch Ball Paddle");
+        Assert.Equal("sound collide\n", Play.output.ToString());
+    }
+
+    [Fact]
+    public void J4_ABrickShowsItsHitSpritesThenBreaksIntoSmokeOfItsColour()
+    {
+        Play.Level("touch Ball Brick3");
+        GameObject brick = Play.Find("Brick3");
+        Assert.Equal("crack1", brick.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(11, ShowText.score);
+        Play.Do("touch Ball Brick3");
+        Assert.Equal("crack2", brick.GetComponent<SpriteRenderer>().sprite.name);
+        Play.Do("touch Ball Brick3", "touch Ball Stone");
+        Assert.False(brick);
+        Assert.Equal(56, ShowText.score);
+        Assert.Equal(new Color(0f, 0f, 1f, 1f), Play.Find("Smoke(Clone)").GetComponent<ParticleSystem>().startColor);
+        Assert.Equal("sound hit\nsound hit\nsound end\n", Play.output.ToString());
+        Assert.True(Play.Shown("Stone"));
+    }
+
+    [Fact]
+    public void J5_BrokenBricksDropPickupsTwoTimesInSevenAndTheyFall()
+    {
+        int drops = 0;
+        for (int seed = 0; seed < 70; seed++)
+        {
+            Play.Level("seed " + seed, "touch Ball Brick1");
+            GameObject pickup = Host.objects.Find(o => o.GetComponent<PowerUpDrop>());
+            if (pickup == null)
+                continue;
+            drops++;
+            Assert.Contains(pickup.tag, pickups);
+            float y = pickup.transform.position.y;
+            Play.Do("frames 10");
+            Assert.Equal(y - 0.4f, pickup.transform.position.y, 3);
+        }
+        Assert.InRange(drops, 12, 28);
+    }
+
+    [Fact]
+    public void J6_BreakingTheLastBrickLoadsTheNextLevel()
+    {
+        Play.Level("click", "touch Ball Brick1", "touch Ball Brick2", "touch Ball Brick2", "touch Ball Brick3", "touch Ball Brick3");
+        Assert.Equal(1, Application.loadedLevel);
+        Play.Do("touch Ball Brick3");
+        Assert.Equal("Level 2", Application.loadedLevelName);
+        Assert.False(Ball.hasStarted);
+    }
+
+    [Fact]
+    public void J7_OnlyTheLastBallCostsALifeAndResetsThePlay()
+    {
+        Play.Level("click");
+        Play.Catch("ExtraBall");
+        Play.Catch("Narrow");
+        Play.Catch("Pepper");
+        Play.Catch("Fog");
+        Play.Do("touch Ball(Clone) Base");
+        Assert.Equal(5, ShowText.lifes);
+        Assert.True(Ball.hasStarted);
+        Assert.False(Play.Shown("Ball(Clone)"));
+
+        Play.Do("touch Ball Base");
+        Assert.Equal(4, ShowText.lifes);
+        Assert.False(Ball.hasStarted);
+        Assert.False(Fog.fogEnable);
+        Assert.Equal(0, Paddle.pickUp);
+        Assert.Equal(new Vector3(0.16f, 0.26f, 1f), Play.Find("Paddle").transform.localScale);
+        Assert.Equal(new Color(1f, 1f, 1f, 1f), Play.Find("Light").GetComponent<Light>().color);
+
+        Object.Instantiate(Resources.Load("Star"), new Vector3(8f, -0.5f, 0f), Quaternion.identity);
+        Play.Do("touch Star(Clone) Base");
+        Assert.False(Play.Shown("Star(Clone)"));
+    }
+
+    [Fact]
+    public void J8_TheHudShowsTheScoreAndBelowZeroLivesTheGameIsLost()
+    {
+        Play.Level("touch Ball Brick1", "frames 1");
+        Assert.Equal("Lifes: 5    Score: 34    High Score: 34", Play.Find("HUD").GetComponent<Text>().text);
+        Assert.Equal(34, PlayerPrefs.GetInt("highScore"));
+
+        Play.Do(Enumerable.Repeat("touch Ball Base", 5).ToArray());
+        Assert.Equal(0, ShowText.lifes);
+        Assert.Equal(1, Application.loadedLevel);
+        Play.Do("touch Ball Base");
+        Assert.Equal("Lose", Application.loadedLevelName);
+        Assert.False(DontDestoryOnLoad.dontDestory.gameObject.activeSelf);
+        Assert.Equal(0, ShowText.score);
+        Assert.Equal(5, ShowText.lifes);
+    }
+
+    [Fact]
+    public void J9_StarPepperSunAndExtraLifeChangeScoreLightAndLives()
+    {
+        Play.Level();
+        Light light = Play.Find("Light").GetComponent<Light>();
+        Play.Catch("Star");
+        Assert.Equal(92, ShowText.score);
+        Play.Catch("Pepper");
+        Assert.Equal(new Color(0f, 0f, 0f, 1f), light.color);
+        Assert.Equal(60, ShowText.score);
+        Play.Catch("Sun");
+        Assert.Equal(new Color(1f, 1f, 1f, 1f), light.color);
+        Assert.Equal(71, ShowText.score);
+        Play.Catch("ExtraLife");
+        Assert.Equal(6, ShowText.lifes);
+    }
+
+    [Fact]
+    public void J10_WidderStopsAtWidth020AndNarrowAt012()
     {
         Play.Level();
         Transform paddle = Play.Find("Paddle").transform;
@@ -29,13 +164,128 @@ public class JobTests
         Assert.Equal(new Vector3(0.20f, 0.26f, 1f), paddle.localScale);
         Assert.Equal(100, ShowText.score);
         Assert.False(third);
+
+        for (int i = 0; i < 5; i++)
+            Play.Catch("Narrow");
+        Assert.Equal(new Vector3(0.12f, 0.26f, 1f), paddle.localScale);
+        Assert.Equal(-2, Paddle.pickUp);
+        Assert.Equal(-100, ShowText.score);
     }
 
     [Fact]
-    public void J17_ASkippedRandomAdLoadsALevelFrom7To35()
+    public void J11_AnExtraBallStartsWhereTheBallIsAndTheThirdIsRefused()
     {
-        Play.Start("press Menu LoadLevel Lose", "ad skipped", "press RandomAd ShowAd");
+        Play.Level("click");
+        Play.Catch("ExtraBall");
+        GameObject extra = Play.Find("Ball(Clone)");
+        Assert.Equal(new Vector2(2f, 5f), extra.GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(Play.Find("Ball").transform.position + new Vector3(0.04f, 0f, 0f), extra.transform.position);
+
+        Play.Catch("ExtraBall");
+        GameObject refused = Play.Catch("ExtraBall");
+        Assert.Equal(3, Ball.ballCount);
+        Assert.Equal(2, Host.objects.Count(o => o.name == "Ball(Clone)"));
+        Assert.False(refused);
+    }
+
+    [Fact]
+    public void J12_AnExtraLineAppearsAtItsFixedPoint()
+    {
+        Play.Level();
+        Play.Catch("1 hitExtraLine");
+        Assert.Equal(new Vector3(1.64f, 0f, 0f), Play.Find("Line1(Clone)").transform.position);
+    }
+
+    [Fact]
+    public void J13_UnderFogTheBallPassesThroughAndBreaksTheBricksNearItUntilTheLevelEnds()
+    {
+        Play.Level("touch Ball Brick1", "touch Ball Brick2", "touch Ball Brick2");
+        Play.Catch("Fog");
+        Assert.Equal("FogColor", Play.Find("Ball").GetComponent<Renderer>().material.name);
+        Play.Do("touch Ball Brick3");
+        Assert.Equal(79, ShowText.score);
+
+        Play.Do("click", "frames 30");
+        Assert.Equal(79 + 56, ShowText.score);
+        Assert.Equal("Level 2", Application.loadedLevelName);
+        Assert.False(Fog.fogEnable);
+    }
+
+    [Fact]
+    public void J14_RightClickPausesAndResumesAndEscapeLeavesForTheMenu()
+    {
+        Play.Level("touch Ball Base", "click", "rclick");
+        Assert.Equal(0f, Time.timeScale);
+        Play.Do("frames 1", "mouse 1600", "escape");
+        Assert.False(Play.Find("Paddle").GetComponent<Paddle>().enabled);
+        Assert.Equal(8f, Play.Find("Paddle").transform.position.x);
+        Assert.True(Play.Shown("PauseText"));
+        Assert.Equal(1, Application.loadedLevel);
+
+        Play.Do("rclick");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(Play.Shown("PauseText"));
+        Play.Catch("Fog");
+        Play.Do("escape");
+        Assert.Equal("Main Menu", Application.loadedLevelName);
+        Assert.Equal(5, ShowText.lifes);
+        Assert.False(Fog.fogEnable);
+        Assert.False(Ball.hasStarted);
+    }
+
+    [Fact]
+    public void J15_TheMenuShowsTheButtonOfEachLevelWhoseKeyHoldsItsNumber()
+    {
+        Play.Start("press Menu LoadLevel Level 2", "frames 1", "jump");
+        PlayerPrefs.SetInt("Level03", 4);
+        Play.Do("frames 1");
+        Assert.True(Play.Shown("Level2Button"));
+        Assert.False(Play.Shown("Level1Button"));
+        Assert.False(Play.Shown("Level3Button"));
+
+        Ball.hasStarted = true;
+        Play.Do("press Levels ballFalse");
+        Assert.False(Ball.hasStarted);
+    }
+
+    [Fact]
+    public void J16_MenuButtons()
+    {
+        Play.Start("press Menu LoadLevel Level 1", "frames 1", "escape");
+        PlayerPrefs.SetInt("highScore", 120);
+        Play.Do("press Menu Reset", "press Menu ExtraLifes", "press Menu Rate", "press Menu Pro");
+        Assert.Equal("High Score: 120", Play.Find("HighScore").GetComponent<Text>().text);
+        Assert.Equal(0, Brick.breakableCount);
+        Assert.InRange(ShowText.lifes, 6, 9);
+        Assert.Equal(2, Regex.Matches(Play.output.ToString(), "url https://play.google.com/store/apps/").Count);
+        Assert.False(Screen.showCursor);
+
+        Play.Do("press HighScore Reset", "press Menu RandomChoose");
+        Assert.Equal(0, PlayerPrefs.GetInt("highScore"));
         Assert.InRange(Application.loadedLevel, 7, 35);
+    }
+
+    [Fact]
+    public void J17_AnAdLoadsItsSceneAndTheRandomAdALevelFrom7To35()
+    {
+        Play.Start("press Menu LoadLevel Lose", "press Ad ShowAd");
+        Assert.Equal("Main Menu", Application.loadedLevelName);
+        Assert.InRange(ShowText.lifes, 6, 9);
+
+        Play.Do("press Menu LoadLevel Lose", "ad skipped", "press RandomAd ShowAd");
+        Assert.InRange(Application.loadedLevel, 7, 35);
+    }
+
+    [Fact]
+    public void J18_TheFirstMusicIsKeptAcrossLoadsAndTheLogoSpins()
+    {
+        Play.Start("frames 10");
+        GameObject music = Play.Find("Music");
+        Assert.Equal(new Vector3(6f, 0f, 0f), Play.Find("Logo").transform.eulerAngles);
+
+        Play.Do("press Menu LoadLevel Level 1", "frames 1");
+        Assert.Same(music, Play.Find("Music"));
+        Assert.Equal(1, Host.objects.Count(o => o.name == "Music"));
     }
 }
 
@@ -43,12 +293,56 @@ public class JobTests
 public class RuleTests
 {
     [Fact]
-    public void BackgroundSoundMutesTheKeptMusicThenBringsItBack()
+    public void BackgroundSoundMutesTheKeptMusicThenBringsItBackEvenAfterALoss()
     {
         Play.Start("press Menu BackgroundSound");
         AudioSource music = Play.Find("Music").GetComponent<AudioSource>();
         Assert.True(music.mute);
         Play.Do("press Menu BackgroundSound");
         Assert.False(music.mute);
+
+        ShowText.lifes = 0;
+        Play.Do("press Menu LoadLevel Level 1", "frames 1", "touch Ball Base", "press LevelManager BackgroundSound");
+        Assert.False(music.gameObject.activeSelf);
+        Assert.True(music.mute);
+    }
+
+    [Fact]
+    public void PaddleRangeFollowsItsWidthAndAtThreeTheScoreMovesEachFrame()
+    {
+        Play.Level("mouse 1600");
+        Play.Catch("Widder");
+        Play.Do("frames 1");
+        Assert.Equal(13.8f, Play.Find("Paddle").transform.position.x);
+        Play.Catch("Narrow");
+        Play.Catch("Narrow");
+        Play.Do("frames 1");
+        Assert.Equal(14f, Play.Find("Paddle").transform.position.x);
+
+        int score = ShowText.score;
+        Paddle.pickUp = 4;
+        Play.Do("frames 2");
+        Assert.Equal(score + 46, ShowText.score);
+        Assert.Equal(3, Paddle.pickUp);
+        Paddle.pickUp = -3;
+        Play.Do("frames 1");
+        Assert.Equal(score + 23, ShowText.score);
+    }
+
+    [Fact]
+    public void WallsAndPaddleDoNothingBeforeLaunch()
+    {
+        Play.Level("touch Ball WallLeft", "touch Ball Paddle");
+        Assert.Equal(new Vector2(0f, 0f), Play.Find("Ball").GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal("", Play.output.ToString());
+    }
+
+    [Fact]
+    public void NoSceneLoadsWhenNoAdIsReady()
+    {
+        Play.Start("press Menu LoadLevel Lose");
+        UnityEngine.Advertisements.Advertisement.isInitialized = false;
+        Play.Do("press Ad ShowAd", "press RandomAd ShowAd");
+        Assert.Equal("Lose", Application.loadedLevelName);
     }
 }

@@ -47,6 +47,8 @@ static class Play
 
     public static GameObject Find(string name) => Game.Find(name);
 
+    public static bool Shown(string name) => Host.objects.Exists(o => o && o.activeSelf && o.name == name);
+
     /// <summary>The pickup loaded from Resources under this key falls onto the paddle.</summary>
     public static GameObject Catch(string key)
     {
