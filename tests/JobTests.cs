@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -8,6 +9,18 @@ using Xunit;
 public class JobTests
 {
     static readonly string[] pickups = { "Widder", "Star", "ExtraBall", "Pepper", "Narrow", "Fog", "ExtraLife", "Sun", "0 hitExtraLine", "1 hitExtraLine", "2 hitExtraLine" };
+
+    /// <summary>Every value a random draw gives over 200 seeds, to be held against its whole range.</summary>
+    static SortedSet<int> Draws(System.Func<int> draw)
+    {
+        var values = new SortedSet<int>();
+        for (int seed = 0; seed < 200; seed++)
+        {
+            Play.Do("seed " + seed);
+            values.Add(draw());
+        }
+        return values;
+    }
 
     [Fact]
     public void J1_BallRidesThePaddleUntilAClickLaunchesItStraightUp()
@@ -253,27 +266,51 @@ public class JobTests
     {
         Play.Start("press Menu LoadLevel Level 1", "frames 1", "escape");
         PlayerPrefs.SetInt("highScore", 120);
-        Play.Do("press Menu Reset", "press Menu ExtraLifes", "press Menu Rate", "press Menu Pro");
+        Play.Do("press Menu Reset", "press Menu Rate", "press Menu Pro");
         Assert.Equal("High Score: 120", Play.Find("HighScore").GetComponent<Text>().text);
         Assert.Equal(0, Brick.breakableCount);
-        Assert.InRange(ShowText.lifes, 6, 9);
         Assert.Equal(2, Regex.Matches(Play.output.ToString(), "url https://play.google.com/store/apps/").Count);
         Assert.False(Screen.showCursor);
 
-        Play.Do("press HighScore Reset", "press Menu RandomChoose");
+        Play.Do("press HighScore Reset");
         Assert.Equal(0, PlayerPrefs.GetInt("highScore"));
-        Assert.InRange(Application.loadedLevel, 7, 35);
+        Assert.Equal(Enumerable.Range(1, 4), Draws(() =>
+        {
+            ShowText.lifes = 0;
+            Play.Do("press Menu ExtraLifes");
+            return ShowText.lifes;
+        }));
+        Assert.Equal(Enumerable.Range(7, 29), Draws(() =>
+        {
+            Play.Do("press Menu RandomChoose");
+            int level = Application.loadedLevel;
+            Play.Do("press LevelManager LoadLevel Main Menu");
+            return level;
+        }));
     }
 
     [Fact]
     public void J17_AnAdLoadsItsSceneAndTheRandomAdALevelFrom7To35()
     {
-        Play.Start("press Menu LoadLevel Lose", "press Ad ShowAd");
-        Assert.Equal("Main Menu", Application.loadedLevelName);
-        Assert.InRange(ShowText.lifes, 6, 9);
+        Play.Start("press Menu LoadLevel Lose", "ad finished");
+        Assert.Equal(Enumerable.Range(1, 4), Draws(() =>
+        {
+            ShowText.lifes = 0;
+            Play.Do("press Ad ShowAd");
+            Assert.Equal("Main Menu", Application.loadedLevelName);
+            int lifes = ShowText.lifes;
+            Play.Do("press Menu LoadLevel Lose");
+            return lifes;
+        }));
 
-        Play.Do("press Menu LoadLevel Lose", "ad skipped", "press RandomAd ShowAd");
-        Assert.InRange(Application.loadedLevel, 7, 35);
+        Play.Do("ad skipped");
+        Assert.Equal(Enumerable.Range(7, 29), Draws(() =>
+        {
+            Play.Do("press RandomAd ShowAd");
+            int level = Application.loadedLevel;
+            Play.Do("press LevelManager LoadLevel Lose");
+            return level;
+        }));
     }
 
     [Fact]
