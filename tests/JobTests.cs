@@ -22,6 +22,15 @@ public class JobTests
         return values;
     }
 
+    /// <summary>Every build index a button loads over 200 seeds, going back to the scene it is in after each.</summary>
+    static SortedSet<int> LevelsLoadedBy(string press, string back) => Draws(() =>
+    {
+        Play.Do(press);
+        int level = Application.loadedLevel;
+        Play.Do("press LevelManager LoadLevel " + back);
+        return level;
+    });
+
     [Fact]
     public void J1_BallRidesThePaddleUntilAClickLaunchesItStraightUp()
     {
@@ -280,13 +289,7 @@ public class JobTests
             Play.Do("press Menu ExtraLifes");
             return ShowText.lifes;
         }));
-        Assert.Equal(Enumerable.Range(7, 29), Draws(() =>
-        {
-            Play.Do("press Menu RandomChoose");
-            int level = Application.loadedLevel;
-            Play.Do("press LevelManager LoadLevel Main Menu");
-            return level;
-        }));
+        Assert.Equal(Enumerable.Range(7, 29), LevelsLoadedBy("press Menu RandomChoose", "Main Menu"));
     }
 
     [Fact]
@@ -304,13 +307,7 @@ public class JobTests
         }));
 
         Play.Do("ad skipped");
-        Assert.Equal(Enumerable.Range(7, 29), Draws(() =>
-        {
-            Play.Do("press RandomAd ShowAd");
-            int level = Application.loadedLevel;
-            Play.Do("press LevelManager LoadLevel Lose");
-            return level;
-        }));
+        Assert.Equal(Enumerable.Range(7, 29), LevelsLoadedBy("press RandomAd ShowAd", "Lose"));
     }
 
     [Fact]
