@@ -28,11 +28,13 @@ public class AdManager : MonoBehaviour {
 		ShowOptions options = new ShowOptions ();
 		options.resultCallback = AdCallbackhandler;
 
-		// If no ad is ready, nothing is shown, the callback never runs and no scene loads.
+		// If no ad is ready, nothing is shown and the scene loads as after a failed ad.
 		if (Advertisement.isReady (zone)) 
 		{
 			Advertisement.Show (zone, options);
 		}
+		else
+			AdCallbackhandler (ShowResult.Failed);
 	}
 
 	void AdCallbackhandler (ShowResult result)

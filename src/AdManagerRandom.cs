@@ -20,8 +20,8 @@ public class AdManagerRandom : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An empty zone becomes null, so the default placement is used. Nothing happens when no ad is
-	/// ready.
+	/// An empty zone becomes null, so the default placement is used. When no ad is ready, a level
+	/// loads as after a failed ad.
 	/// </summary>
 	public void ShowAd (string zone = "")
 	{
@@ -35,6 +35,8 @@ public class AdManagerRandom : MonoBehaviour {
 		{
 			Advertisement.Show (zone, options);
 		}
+		else
+			AdCallbackhandler (ShowResult.Failed);
 	}
 
 	void AdCallbackhandler (ShowResult result)

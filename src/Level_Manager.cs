@@ -11,7 +11,7 @@ public class Level_Manager : MonoBehaviour {
         /// </summary>
         void Update()
     {
-        Screen.showCursor = false;
+        Cursor.visible = false;
     }
 
     public void BrickDestoryed()
@@ -38,8 +38,9 @@ public class Level_Manager : MonoBehaviour {
     public void LoadnextLevel()
     {
         Ball.hasStarted = false;
+        Ball.ballCount = 1;
         // The next level is the next build index. Clearing hasStarted makes the ball start on the
-        // paddle.
+        // paddle, and the next level starts with one ball.
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 

@@ -58,8 +58,10 @@ public class MainMenu : MonoBehaviour {
             {
                 paddle.GetComponent<Paddle>().enabled = true;
                 Ball.hasStarted = false;
+                Ball.ballCount = 1;
                 Fog.fogEnable = false;
                 ShowText.lifes = 5;
+                ShowText.score = 0;
                 Application.LoadLevel("Main Menu");
             }
         }

@@ -18,6 +18,8 @@ public class Paddle : MonoBehaviour {
     void Start () {
 
         paddle = GameObject.FindGameObjectWithTag("Paddle");
+        // A new scene's paddle has its first width, so the count of width pickups starts again.
+        pickUp = 0;
     }
 
 

@@ -106,10 +106,17 @@ public class JobTests
     public void J6_BreakingTheLastBrickLoadsTheNextLevel()
     {
         Play.Level("click", "touch Ball Brick1", "touch Ball Brick2", "touch Ball Brick2", "touch Ball Brick3", "touch Ball Brick3");
+        Play.Catch("Widder");
+        Play.Catch("ExtraBall");
         Assert.Equal(1, Application.loadedLevel);
         Play.Do("touch Ball Brick3");
         Assert.Equal("Level 2", Application.loadedLevelName);
         Assert.False(Ball.hasStarted);
+
+        Play.Do("mouse 1600", "frames 1");
+        Assert.Equal(13.9f, Play.Find("Paddle").transform.position.x);
+        Play.Do("touch Ball Base");
+        Assert.Equal(4, ShowText.lifes);
     }
 
     [Fact]
@@ -248,9 +255,13 @@ public class JobTests
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Play.Shown("PauseText"));
         Play.Catch("Fog");
+        Play.Catch("Star");
+        Play.Catch("ExtraBall");
         Play.Do("escape");
         Assert.Equal("Main Menu", Application.loadedLevelName);
         Assert.Equal(5, ShowText.lifes);
+        Assert.Equal(0, ShowText.score);
+        Assert.Equal(1, Ball.ballCount);
         Assert.False(Fog.fogEnable);
         Assert.False(Ball.hasStarted);
     }
@@ -279,7 +290,7 @@ public class JobTests
         Assert.Equal("High Score: 120", Play.Find("HighScore").GetComponent<Text>().text);
         Assert.Equal(0, Brick.breakableCount);
         Assert.Equal(2, Regex.Matches(Play.output.ToString(), "url https://play.google.com/store/apps/").Count);
-        Assert.False(Screen.showCursor);
+        Assert.False(Cursor.visible);
 
         Play.Do("press HighScore Reset");
         Assert.Equal(0, PlayerPrefs.GetInt("highScore"));
@@ -372,11 +383,17 @@ public class RuleTests
     }
 
     [Fact]
-    public void NoSceneLoadsWhenNoAdIsReady()
+    public void WithNoAdReadyTheButtonsLoadAsAfterAFailedAd()
     {
         Play.Start("press Menu LoadLevel Lose");
         UnityEngine.Advertisements.Advertisement.isInitialized = false;
-        Play.Do("press Ad ShowAd", "press RandomAd ShowAd");
-        Assert.Equal("Lose", Application.loadedLevelName);
+        Play.Do("press Ad ShowAd");
+        Assert.Equal("Main Menu", Application.loadedLevelName);
+        Assert.Equal(5, ShowText.lifes);
+
+        Play.Do("press Menu LoadLevel Lose");
+        UnityEngine.Advertisements.Advertisement.isInitialized = false;
+        Play.Do("press RandomAd ShowAd");
+        Assert.InRange(Application.loadedLevel, 7, 35);
     }
 }

@@ -157,7 +157,7 @@ namespace UnityEngine
             SceneManager.pending = -1;
             Time.timeScale = 1f;
             Input.mousePosition = default;
-            Screen.showCursor = true;
+            Cursor.visible = true;
             Advertisement.isInitialized = false;
             Advertisement.result = ShowResult.Finished;
         }

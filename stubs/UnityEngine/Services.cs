@@ -32,7 +32,11 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width;
-        public static bool showCursor = true;
+    }
+
+    public static class Cursor
+    {
+        public static bool visible = true;
     }
 
     public static class Application
