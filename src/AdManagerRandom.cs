@@ -12,7 +12,7 @@ public class AdManagerRandom : MonoBehaviour {
 	[SerializeField]
 	string gameID = "YOUR_UNITY_ADS_GAME_ID";
 
-    int random2;
+    int randomLevel;
 
 	private void Awake()
 	{
@@ -42,18 +42,18 @@ public class AdManagerRandom : MonoBehaviour {
 	void AdCallbackhandler (ShowResult result)
 	{
 		// The maximum is excluded, so every result loads a build index from 7 to 35.
-		random2 = UnityEngine.Random.Range(7, 36);
+		randomLevel = UnityEngine.Random.Range(7, 36);
 		switch (result) 
 		{
 		case ShowResult.Finished:
 			
-                UnityEngine.Application.LoadLevel(random2);            
+                UnityEngine.Application.LoadLevel(randomLevel);            
             break;
 		case ShowResult.Skipped:
-			UnityEngine.Application.LoadLevel(random2);
+			UnityEngine.Application.LoadLevel(randomLevel);
 			break;
 		case ShowResult.Failed:
-                UnityEngine.Application.LoadLevel(random2);
+                UnityEngine.Application.LoadLevel(randomLevel);
 			break;
 		}
 	}

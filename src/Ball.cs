@@ -65,19 +65,19 @@ public class Ball : MonoBehaviour {
     {
         // Side-wall hits push the ball 0.2 toward the middle and 0.09 down. Example: (1, 5)
         // becomes (1.2, 4.91).
-        Vector2 tweak = new Vector2(0.2f, -0.09f);
-        Vector2 tweak2 = new Vector2(-0.2f, -0.09f);
+        Vector2 leftWallTweak = new Vector2(0.2f, -0.09f);
+        Vector2 rightWallTweak = new Vector2(-0.2f, -0.09f);
 
         if (hasStarted == true)
         {
             if (coll.gameObject.tag == "WallLeft" || coll.gameObject.tag == "WallTopLeft")
             {
-                GetComponent<Rigidbody2D>().velocity += tweak;
+                GetComponent<Rigidbody2D>().velocity += leftWallTweak;
             }
 
             if (coll.gameObject.tag == "WallRight" || coll.gameObject.tag == "WallTopRight")
             {
-                GetComponent<Rigidbody2D>().velocity += tweak2;
+                GetComponent<Rigidbody2D>().velocity += rightWallTweak;
             }
         }
 
