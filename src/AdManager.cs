@@ -46,8 +46,7 @@ public class AdManager : MonoBehaviour {
                 UnityEngine.Application.LoadLevel(levelLoad);
            
             // Random.Range with ints excludes the maximum, so 1 to 4 lives are added.
-            int i = UnityEngine.Random.Range(1, 5);
-            ShowText.lifes += i;
+            ShowText.lifes += UnityEngine.Random.Range(1, 5);
 			break;
 		case ShowResult.Skipped:
 			UnityEngine.Application.LoadLevel(levelLoad);

@@ -64,16 +64,13 @@ public class Level_Manager : MonoBehaviour {
     public void RandomChoose()
     {
         // The maximum is excluded, so a random build index from 7 to 35 is loaded.
-        int random2 = UnityEngine.Random.Range(7, 36);
-
-        Application.LoadLevel(random2);
+        Application.LoadLevel(UnityEngine.Random.Range(7, 36));
     }
 
     public void ExtraLifes()
     {
         // Adds 1 to 4 lives.
-        int random = UnityEngine.Random.Range(1, 5);
-        ShowText.lifes += random;
+        ShowText.lifes += UnityEngine.Random.Range(1, 5);
 
     }
     
