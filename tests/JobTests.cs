@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, through the scenes that example/ builds.</summary>
+/// <summary>One test a job of the game, through the scenes that example/ builds.</summary>
 public class JobTests
 {
     static readonly string[] pickups = { "Widder", "Star", "ExtraBall", "Pepper", "Narrow", "Fog", "ExtraLife", "Sun", "0 hitExtraLine", "1 hitExtraLine", "2 hitExtraLine" };
@@ -32,7 +32,7 @@ public class JobTests
     });
 
     [Fact]
-    public void J1_BallRidesThePaddleUntilAClickLaunchesItStraightUp()
+    public void BallRidesThePaddleUntilAClickLaunchesItStraightUp()
     {
         Play.Level("mouse 400", "frames 1");
         Assert.Equal(new Vector3(4.5f, 0.77f, 0f), Play.Find("Ball").transform.position);
@@ -43,7 +43,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_PaddleFollowsThePointerWithinTheWalls()
+    public void PaddleFollowsThePointerWithinTheWalls()
     {
         Play.Level("mouse 1200");
         Transform paddle = Play.Find("Paddle").transform;
@@ -55,7 +55,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_WallsTurnTheLaunchedBallAndThePaddlePlaysItsSound()
+    public void WallsTurnTheLaunchedBallAndThePaddlePlaysItsSound()
     {
         Play.Level("click", "touch Ball WallTopLeft");
         Rigidbody2D body = Play.Find("Ball").GetComponent<Rigidbody2D>();
@@ -67,7 +67,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_ABrickShowsItsHitSpritesThenBreaksIntoSmokeOfItsColour()
+    public void ABrickShowsItsHitSpritesThenBreaksIntoSmokeOfItsColour()
     {
         Play.Level("touch Ball Brick3");
         GameObject brick = Play.Find("Brick3");
@@ -84,7 +84,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_BrokenBricksDropPickupsTwoTimesInSevenAndTheyFall()
+    public void BrokenBricksDropPickupsTwoTimesInSevenAndTheyFall()
     {
         int drops = 0;
         for (int seed = 0; seed < 70; seed++)
@@ -103,7 +103,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_BreakingTheLastBrickLoadsTheNextLevel()
+    public void BreakingTheLastBrickLoadsTheNextLevel()
     {
         Play.Level("click", "touch Ball Brick1", "touch Ball Brick2", "touch Ball Brick2", "touch Ball Brick3", "touch Ball Brick3");
         Play.Catch("Widder");
@@ -120,7 +120,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_OnlyTheLastBallCostsALifeAndResetsThePlay()
+    public void OnlyTheLastBallCostsALifeAndResetsThePlay()
     {
         Play.Level("click");
         Play.Catch("ExtraBall");
@@ -146,7 +146,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_TheHudShowsTheScoreAndBelowZeroLivesTheGameIsLost()
+    public void TheHudShowsTheScoreAndBelowZeroLivesTheGameIsLost()
     {
         Play.Level("touch Ball Brick1", "frames 1");
         Assert.Equal("Lifes: 5    Score: 34    High Score: 34", Play.Find("HUD").GetComponent<Text>().text);
@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_StarPepperSunAndExtraLifeChangeScoreLightAndLives()
+    public void StarPepperSunAndExtraLifeChangeScoreLightAndLives()
     {
         Play.Level();
         Light light = Play.Find("Light").GetComponent<Light>();
@@ -180,7 +180,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_WidderStopsAtWidth020AndNarrowAt012()
+    public void WidderStopsAtWidth020AndNarrowAt012()
     {
         Play.Level();
         Transform paddle = Play.Find("Paddle").transform;
@@ -202,7 +202,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_AnExtraBallStartsWhereTheBallIsAndTheThirdIsRefused()
+    public void AnExtraBallStartsWhereTheBallIsAndTheThirdIsRefused()
     {
         Play.Level("click");
         Play.Catch("ExtraBall");
@@ -218,7 +218,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_AnExtraLineAppearsAtItsFixedPoint()
+    public void AnExtraLineAppearsAtItsFixedPoint()
     {
         Play.Level();
         Play.Catch("1 hitExtraLine");
@@ -226,7 +226,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_UnderFogTheBallPassesThroughAndBreaksTheBricksNearItUntilTheLevelEnds()
+    public void UnderFogTheBallPassesThroughAndBreaksTheBricksNearItUntilTheLevelEnds()
     {
         Play.Level("touch Ball Brick1", "touch Ball Brick2", "touch Ball Brick2");
         Play.Catch("Fog");
@@ -241,7 +241,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_RightClickPausesAndResumesAndEscapeLeavesForTheMenu()
+    public void RightClickPausesAndResumesAndEscapeLeavesForTheMenu()
     {
         Play.Level("touch Ball Base", "click", "rclick");
         Assert.Equal(0f, Time.timeScale);
@@ -267,7 +267,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_TheMenuShowsTheButtonOfEachLevelWhoseKeyHoldsItsNumber()
+    public void TheMenuShowsTheButtonOfEachLevelWhoseKeyHoldsItsNumber()
     {
         Play.Start("press Menu LoadLevel Level 2", "frames 1", "jump");
         PlayerPrefs.SetInt("Level03", 4);
@@ -282,7 +282,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_MenuButtons()
+    public void MenuButtons()
     {
         Play.Start("press Menu LoadLevel Level 1", "frames 1", "escape");
         PlayerPrefs.SetInt("highScore", 120);
@@ -304,7 +304,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_AnAdLoadsItsSceneAndTheRandomAdALevelFrom7To35()
+    public void AnAdLoadsItsSceneAndTheRandomAdALevelFrom7To35()
     {
         Play.Start("press Menu LoadLevel Lose", "ad finished");
         Assert.Equal(Enumerable.Range(1, 4), Draws(() =>
@@ -322,7 +322,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J18_TheFirstMusicIsKeptAcrossLoadsAndTheLogoSpins()
+    public void TheFirstMusicIsKeptAcrossLoadsAndTheLogoSpins()
     {
         Play.Start("frames 10");
         GameObject music = Play.Find("Music");
